@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine: its player loop, scene loading and serialized fields.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine;
+
+public static class Engine
+{
+    internal static List<GameObject> objects = new();
+    internal static List<Coroutine> coroutines = new();
+    internal static double now;
+
+    public static List<GameObject> InPlay => objects.FindAll(o => o.active);
+
+    // Empties the scene, so that a test can load it afresh.
+    public static void Reset()
+    {
+        objects.Clear();
+        coroutines.Clear();
+        now = 0;
+        Input.held = Input.last = new();
+    }
+
+    // Sets a script's serialized field, as the engine's scene loading does.
+    public static T Set<T>(this T target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        return target;
+    }
+
+    // One frame of the player loop, with its length and the keys held in it.
+    public static void Frame(float deltaTime, params KeyCode[] held)
+    {
+        Time.deltaTime = deltaTime;
+        now += deltaTime;
+        (Input.last, Input.held) = (Input.held, new(held));
+        var scripts = InPlay.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+        foreach (var script in scripts.Where(s => !s.started))
+        {
+            script.started = true;
+            if (Call(script, "Start") is IEnumerator routine) script.StartCoroutine(routine);
+        }
+        scripts.ForEach(s => Call(s, "Update"));
+        foreach (var coroutine in coroutines.ToList())
+        {
+            if (!coroutine.owner.gameObject.active) coroutine.done = true;
+            else if (!coroutine.done && !coroutine.Waiting) coroutine.Step();
+        }
+        coroutines.RemoveAll(c => c.done);
+        foreach (var body in InPlay.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            body.transform.position = (Vector2)body.transform.position + body.velocity * deltaTime;
+        objects.FindAll(o => o.destroyAt <= now).ForEach(o => o.active = false);
+    }
+
+    static object Call(MonoBehaviour script, string method, params object[] args) =>
+        script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            ?.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+}
