@@ -22,6 +22,7 @@ public static class Scene
         });
 
         var squid = Place("Squid", 0, -3);
+        squid.AddComponent<Squid>();
         squid.AddComponent<SpriteRenderer>();
         squid.AddComponent<Collider2D>();
         var shredder = Place("Shredder", 4, 1.5f);

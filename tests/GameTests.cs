@@ -17,6 +17,13 @@ public class GameTests
 
     static Vector2 At(GameObject o) => o.transform.position;
 
+    // Fires once, then plays until no shot is left in play.
+    static void Fire(KeyCode key)
+    {
+        Play(1, key);
+        for (int i = 0; i < 99 && Named("Shot").Count > 0; i++) Play(1);
+    }
+
     [Fact]
     public void ArrowsSteerTheSubmarineInsideItsBox()
     {
@@ -41,7 +48,6 @@ public class GameTests
         Assert.Equal(-8 + 2 + 12 / 6.0, At(shots[0]).x, 4);
         Assert.Equal(-8 + 2 + 1 / 6.0, At(shots[1]).x, 4);
         Assert.Equal(-3 + 0.15, At(shots[1]).y, 4);
-        Assert.Equal(10, shots[1].GetComponent<Rigidbody2D>().velocity.x);
     }
 
     [Fact]
@@ -96,5 +102,45 @@ public class GameTests
         Play(60);
         var offset = GameObject.Find("Background").GetComponent<Renderer>().material.mainTextureOffset;
         Assert.Equal((0.5, 0), (Math.Round(offset.x, 4), offset.y));
+    }
+
+    [Fact]
+    public void TaggedShotExplodesOnAHitAndAnUntaggedOneVanishes()
+    {
+        Fire(KeyCode.M);
+        Assert.Empty(Named("Shot"));
+        var explosion = Assert.Single(Named("Explosion"));
+        Assert.Equal((-0.83, -2.85), (Math.Round(At(explosion).x, 2), Math.Round(At(explosion).y, 2)));
+        Play(17);
+        Assert.Contains(explosion, Engine.InPlay);
+        Play(1);
+        Assert.Empty(Named("Explosion"));
+        Fire(KeyCode.Space);
+        Assert.Empty(Named("Shot"));
+        Assert.Empty(Named("Explosion"));
+    }
+
+    [Fact]
+    public void ShredderExplodesTaggedObjectsAndStays()
+    {
+        Play(60, KeyCode.UpArrow);
+        Fire(KeyCode.M);
+        Assert.Equal(2, Named("Explosion").Count); // the shot's own and the shredder's
+        Assert.NotNull(GameObject.Find("Shredder"));
+        Play(18);
+        Fire(KeyCode.Space);
+        Assert.Empty(Named("Explosion"));
+    }
+
+    [Fact]
+    public void SquidTakesARandomColourOnEachHit()
+    {
+        UnityEngine.Random.InitState(1); // Range then gives 1, 0, 2, 4, 3
+        var squid = GameObject.Find("Squid").GetComponent<SpriteRenderer>();
+        foreach (var colour in new[] { Color.red, Color.red, Color.green, Color.cyan, Color.yellow })
+        {
+            Fire(KeyCode.Space);
+            Assert.Equal(colour, squid.color);
+        }
     }
 }

@@ -11,6 +11,7 @@ public static class Engine
     internal static List<GameObject> objects = new();
     internal static List<Coroutine> coroutines = new();
     internal static double now;
+    static HashSet<(Collider2D, Collider2D)> touching = new();
 
     public static List<GameObject> InPlay => objects.FindAll(o => o.active);
 
@@ -19,6 +20,7 @@ public static class Engine
     {
         objects.Clear();
         coroutines.Clear();
+        touching.Clear();
         now = 0;
         Input.held = Input.last = new();
     }
@@ -51,6 +53,15 @@ public static class Engine
         coroutines.RemoveAll(c => c.done);
         foreach (var body in InPlay.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             body.transform.position = (Vector2)body.transform.position + body.velocity * deltaTime;
+        // Colliders are circles of radius 0.5 around their objects; each new meeting is told once.
+        var colliders = InPlay.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
+        foreach (var a in colliders)
+            foreach (var b in colliders)
+            {
+                var apart = (Vector2)a.transform.position - b.transform.position;
+                if (a == b || apart.x * apart.x + apart.y * apart.y >= 1) touching.Remove((a, b));
+                else if (touching.Add((a, b))) a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter2D", b));
+            }
         objects.FindAll(o => o.destroyAt <= now).ForEach(o => o.active = false);
     }
 
