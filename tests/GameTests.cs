@@ -136,11 +136,14 @@ public class GameTests
     public void SquidTakesARandomColourOnEachHit()
     {
         UnityEngine.Random.InitState(1); // Range then gives 1, 0, 2, 4, 3
-        var squid = GameObject.Find("Squid").GetComponent<SpriteRenderer>();
-        foreach (var colour in new[] { Color.red, Color.red, Color.green, Color.cyan, Color.yellow })
+        var squid = GameObject.Find("Squid");
+        squid.transform.position = new Vector2(9, 4); // the first enemy stays on it for frames: one hit
+        Play(5);
+        squid.transform.position = new Vector2(0, -3);
+        foreach (var colour in new[] { Color.red, Color.green, Color.cyan, Color.yellow })
         {
             Fire(KeyCode.Space);
-            Assert.Equal(colour, squid.color);
+            Assert.Equal(colour, squid.GetComponent<SpriteRenderer>().color);
         }
     }
 }
