@@ -14,7 +14,8 @@ for (string line; (line = Console.ReadLine()) != null;)
         Console.WriteLine("Hint: N KEY..., with N frames and keys among " + string.Join(" ", Enum.GetNames<KeyCode>()));
         continue;
     }
-    for (int i = 0; i < frames; i++) Engine.Frame(1 / 60f, keys.Select(k => k.Value).ToArray());
+    var held = keys.Select(k => k.Value).ToArray();
+    for (int i = 0; i < frames; i++) Engine.Frame(1 / 60f, held);
     foreach (var o in Engine.InPlay)
         Console.WriteLine($"{o.name} {(Vector2)o.transform.position} {o.GetComponent<SpriteRenderer>()?.color}{o.GetComponent<Renderer>()?.material.mainTextureOffset}");
 }
