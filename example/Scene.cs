@@ -66,6 +66,6 @@ public static class Scene
     {
         var path = Prefab("Path");
         foreach (var point in points) Prefab("Point", point.x, point.y).transform.SetParent(path.transform);
-        return new WaveConfig().Set("Enemy", enemy).Set("Path", path).Set("max", max);
+        return new WaveConfig().Set("Enemy", enemy).Set("Path", path).Set("max", max).Set("moveSpeed", 60);
     }
 }

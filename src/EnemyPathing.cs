@@ -20,12 +20,12 @@ public class EnemyPathing : MonoBehaviour
 
     void Pather()
     {
-        // Integer division truncates, e.g. a speed of 25 gives 2 and anything under 10 gives 0;
-        // movement below uses fixed steps of 0.1 and 0.05 per frame.
+        // Integer division truncates, e.g. a speed of 25 gives 2 units a second and anything
+        // under 10 gives 0; charging below uses a fixed step of 0.05 per frame.
         moveSpeed = waveConfig.GetMoveSpeed() / 10;
         if (index < points.Count-1)//if index is smaller than points count - 1 to prevent out of bounds statement
         {
-            transform.position = Vector2.MoveTowards(transform.position, points[index].transform.position, 0.1f);
+            transform.position = Vector2.MoveTowards(transform.position, points[index].transform.position, moveSpeed * Time.deltaTime);
         }
         // MoveTowards lands exactly on the target once within a step, so exact equality does
         // become true.

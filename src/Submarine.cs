@@ -36,8 +36,7 @@ public class Submarine : MonoBehaviour
 
     void FireBomb()
     {
-        // Space and M each fire once per press; FireInterval spawns a single shot and then only
-        // waits, so holding a key does not repeat.
+        // Space and M each fire a shot every 0.6 seconds while held.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             fireInt = StartCoroutine(FireInterval(projectile2));
@@ -45,8 +44,8 @@ public class Submarine : MonoBehaviour
 
         if (Input.GetKeyUp(KeyCode.Space) || Input.GetKeyUp(KeyCode.M))
         {
-            // Releasing either key stops the coroutine started last, whichever key started it.
-            StopCoroutine(fireInt);
+            // Releasing either key stops all firing, whichever key started it.
+            StopAllCoroutines();
         }
 
         if (Input.GetKeyDown(KeyCode.M))
@@ -60,10 +59,13 @@ public class Submarine : MonoBehaviour
     {   
         // Shots spawn 2 units ahead and 0.15 up from the submarine and travel right at 10 units
         // per second.
-        Vector2 pos = new Vector2(transform.position.x + 2, transform.position.y + .15f);
-        GameObject clone = Instantiate(projectile, pos, transform.rotation);
-        clone.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
-        yield return new WaitForSeconds(.6f);
+        while (true)
+        {
+            Vector2 pos = new Vector2(transform.position.x + 2, transform.position.y + .15f);
+            GameObject clone = Instantiate(projectile, pos, transform.rotation);
+            clone.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+            yield return new WaitForSeconds(.6f);
+        }
     }
 
     void Move()

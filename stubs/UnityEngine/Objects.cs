@@ -89,6 +89,8 @@ public class MonoBehaviour : Component
     }
 
     public void StopCoroutine(Coroutine coroutine) => coroutine.done = true;
+
+    public void StopAllCoroutines() => Engine.coroutines.ForEach(c => c.done |= c.owner == this);
 }
 
 public class Coroutine
