@@ -10,8 +10,7 @@ public class Squid : MonoBehaviour
     {
         // The upper bound is exclusive, giving 0 to 5; 0 matches no branch, so about one hit in
         // six keeps the current colour.
-        int temp = Random.Range(0,6);
-        ColorChange(temp);
+        ColorChange(Random.Range(0,6));
     }
 
     void ColorChange(int num)
