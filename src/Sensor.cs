@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Sensor : MonoBehaviour
 {
-    bool flag;
+    bool isBlack;
     // Start is called before the first frame update
     void Start()
     {
@@ -13,15 +13,15 @@ public class Sensor : MonoBehaviour
     void Update()
     {
         // Toggles every frame, so the colour flashes at the frame rate.
-        if(flag == false)
+        if(isBlack == false)
         {
             this.GetComponent<SpriteRenderer>().color = Color.black;
-            flag = true;
+            isBlack = true;
         }
-        else if(flag == true)
+        else if(isBlack == true)
         {
             this.GetComponent<SpriteRenderer>().color = Color.red;
-            flag = false;
+            isBlack = false;
         }
     }
 }
