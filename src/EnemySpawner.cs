@@ -27,15 +27,15 @@ public class EnemySpawner : MonoBehaviour
         }
     }
 
-    IEnumerator SpawnEnemy(WaveConfig wavePara)
+    IEnumerator SpawnEnemy(WaveConfig waveConfig)
     {
-        for (int i = 0; i < wavePara.GetMax(); i++)//(*max) amount of enemy per wave
+        for (int i = 0; i < waveConfig.GetMax(); i++)//(*max) amount of enemy per wave
         {
             Debug.Log("EnemySpawned");
             // Enemies appear on the first path point, one per second, and the next wave starts
             // only after the last enemy of this one.
-            var enemy = Instantiate(wavePara.GetEnemy(), wavePara.GetPath()[0].transform.position, transform.rotation);
-            enemy.GetComponent<EnemyPathing>().SetWaveConfig(wavePara);
+            var enemy = Instantiate(waveConfig.GetEnemy(), waveConfig.GetPath()[0].transform.position, transform.rotation);
+            enemy.GetComponent<EnemyPathing>().SetWaveConfig(waveConfig);
             yield return new WaitForSeconds(1f);
         }
     }
