@@ -88,8 +88,6 @@ public class MonoBehaviour : Component
         return coroutine;
     }
 
-    public void StopCoroutine(Coroutine coroutine) => coroutine.done = true;
-
     public void StopAllCoroutines() => Engine.coroutines.ForEach(c => c.done |= c.owner == this);
 }
 
